@@ -1,0 +1,23 @@
+using Furion.DependencyInjection;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using RenneVik.Request;
+
+namespace RenneVik.CBP.Request;
+
+/// <summary>
+/// 带TransferLog主键请求类
+/// </summary>
+[Serializable]
+[Description("带TransferLog主键请求类")]
+[DisplayName("带TransferLog主键请求类")]
+public class KeyTransferLogRequest : IBaseId, IEntity, IRequest
+{
+    /// <summary>
+    /// 主键
+    /// </summary>
+    [Display(Name = "主键")]
+    [DisplayName("主键")]
+    [Required(ErrorMessage = "{0}不能为空")]
+    public virtual long Id { get; set; }
+}

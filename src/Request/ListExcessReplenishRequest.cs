@@ -1,0 +1,15 @@
+using System;
+using System.ComponentModel;
+using RenneVik.CBP.Response;
+using RenneVik.Abstraction;
+
+namespace RenneVik.CBP.Request
+{
+    /// <summary>
+    /// 获取超量补单列表请求类
+    /// </summary>
+    [Serializable, Description("获取超量补单列表请求类"), DisplayName("获取超量补单列表请求类")]
+    public class ListExcessReplenishRequest : IRequest
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.ComponentModel;
+using System.Text.Json.Serialization;
+using RenneVik.CBP.Response;
+using RenneVik.Request;
+
+namespace RenneVik.CBP.Request
+{
+    /// <summary>
+    /// 获取ChangeNumberLogs分页列表请求类
+    /// </summary>
+    [Serializable, Description("获取ChangeNumberLogs分页列表请求类"), DisplayName("获取ChangeNumberLogs分页列表请求类")]
+    public class PageChangeNumberLogsRequest : PageRequest
+    {
+    }
+}

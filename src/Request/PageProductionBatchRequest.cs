@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using RenneVik.Request;
+
+namespace RenneVik.CBP.Request
+{
+    /// <summary>
+    /// 获取配送批次分页列表请求类
+    /// </summary>
+    [Serializable]
+    [Description("获取配送批次分页列表请求类")]
+    [DisplayName("获取配送批次分页列表请求类")]
+    public class PageProductionBatchRequest : PageRequest
+    {
+
+    }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using RenneVik.Abstraction;
+
+
+
+namespace RenneVik.CBP.Response
+{
+    /// <summary>
+    /// 车间基础信息维护对象响应类
+    /// </summary>
+    [Serializable, Description("车间基础信息维护对象响应类"), DisplayName("车间基础信息维护对象响应类")]
+    public class ShopFloorInformationResponse : IResponse, IEntity
+    {
+        /// <summary>
+        /// 主键
+        /// </summary>
+        [Display(Name = "主键"), DisplayName("主键")]
+        public virtual long Id { get; set; }
+
+        /// <summary>
+        /// 车间名称
+        /// </summary>
+        [Display(Name = "车间名称"), DisplayName("车间名称")]
+        public virtual string Name { get; set; }
+
+        /// <summary>
+        /// 图片路径
+        /// </summary>
+        [Display(Name = "图片路径"), DisplayName("图片路径")]
+        public virtual string ImgUrl { get; set; }
+
+        /// <summary>
+        /// 车间产能/日m³
+        /// </summary>
+        [Display(Name = "车间产能/日m³"), DisplayName("车间产能/日m³")]
+        public virtual decimal ProductionCapacity { get; set; }
+
+        /// <summary>
+        /// 车间类型（1：人工站；2：自动站）
+        /// </summary>
+        [Display(Name = "车间类型（1：人工站；2：自动站）"), DisplayName("车间类型（1：人工站；2：自动站）")]
+        public int Type { get; set; }
+
+        /// <summary>
+        /// 备注
+        /// </summary>
+        [Display(Name = "备注"), DisplayName("备注")]
+        public virtual string Notes { get; set; }
+        /// <summary>
+        /// 负责人
+        /// </summary>
+        [Display(Name = "负责人"), DisplayName("负责人")]
+        public virtual string Leader { get; set; }
+        /// <summary>
+        /// 是否有效
+        /// </summary>
+        [Display(Name = "是否有效"), DisplayName("是否有效")]
+        public virtual bool IsDisabled { get; set; }
+        /// <summary>
+        /// 创建人
+        /// </summary>
+        [Display(Name = "创建人"), DisplayName("创建人")]
+        public virtual long CreateBy { get; set; }
+        /// <summary>
+        /// 创建时间
+        /// </summary>
+        [Display(Name = "创建时间"), DisplayName("创建时间")]
+        public virtual DateTime CreateTime { get; set; }
+        /// <summary>
+        /// 修改人
+        /// </summary>
+        [Display(Name = "修改人"), DisplayName("修改人")]
+        public virtual long ModifyBy { get; set; }
+        /// <summary>
+        /// 修改时间
+        /// </summary>
+        [Display(Name = "修改时间"), DisplayName("修改时间")]
+        public virtual DateTime ModifyTime { get; set; }
+    }
+}
