@@ -1,0 +1,101 @@
+using Furion;
+using Mapster;
+using Microsoft.EntityFrameworkCore;
+using RenneVik.CBP.Entity;
+using RenneVik.Platform;
+
+namespace RenneVik.CBP;
+
+/// <summary>
+/// CBP数据库上下文
+/// </summary>
+public class CbpDbContext : DbContext
+{
+    /// <summary>
+    /// CBP数据库上下文
+    /// </summary>
+    public CbpDbContext(DbContextOptions<CbpDbContext> options) : base(options) { }
+
+    /// <summary>
+    /// 需求数量修改记录
+    /// </summary>
+    public DbSet<ChangeNumberLogs> ChangeNumberLogs { get; set; }
+
+    /// <summary>
+    /// 车间基础信息
+    /// </summary>
+    public DbSet<ShopFloorInformation> ShopFloorInformation { get; set; }
+
+    /// <inheritdoc />
+    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    {
+        foreach (var entityType in modelBuilder.Model.GetEntityTypes())
+        {
+            entityType.SetTableName(entityType.ClrType.Name);
+            foreach (var property in entityType.GetProperties().Where(p => p.ClrType == typeof(string)))
+            {
+                property.IsNullable = true;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 保存时由当前用户填写创建与修改信息
+    /// </summary>
+    public override Task<int> SaveChangesAsync(CancellationToken cancellationToken = default)
+    {
+        var userId = App.User.GetLong(SignInClaims.UserId);
+        var now = DateTime.Now;
+        foreach (var entry in ChangeTracker.Entries<AuditEntity>())
+        {
+            if (entry.State == EntityState.Added)
+            {
+                entry.Entity.CreateBy = entry.Entity.CreateBy == 0 ? userId : entry.Entity.CreateBy;
+                entry.Entity.CreateTime = entry.Entity.CreateTime == default ? now : entry.Entity.CreateTime;
+            }
+            if (entry.State is EntityState.Added or EntityState.Modified)
+            {
+                entry.Entity.ModifyBy = userId;
+                entry.Entity.ModifyTime = now;
+            }
+        }
+        return base.SaveChangesAsync(cancellationToken);
+    }
+
+    /// <summary>
+    /// 按主键取实体，不存在时为友好异常
+    /// </summary>
+    public async Task<TEntity> GetByIdAsync<TEntity>(long id, CancellationToken cancellationToken = default) where TEntity : AuditEntity
+        => await Set<TEntity>().FindAsync([id], cancellationToken) ?? throw Furion.FriendlyException.Oops.Oh($"{typeof(TEntity).Name}({id})不存在");
+
+    /// <summary>
+    /// 保存请求：Id为0新增；Id存在则修改；Id不存在则以该Id新增
+    /// </summary>
+    public async Task<TEntity> SaveAsync<TEntity>(IBaseId request, CancellationToken cancellationToken = default) where TEntity : AuditEntity
+    {
+        var entity = request.Id == 0 ? null : await Set<TEntity>().FindAsync([request.Id], cancellationToken);
+        if (entity == null)
+        {
+            entity = request.Adapt<TEntity>();
+            Add(entity);
+        }
+        else
+        {
+            request.Adapt(entity, request.GetType(), typeof(TEntity));
+        }
+        await SaveChangesAsync(cancellationToken);
+        return entity;
+    }
+
+    /// <summary>
+    /// 按主键删除，不存在时返回false
+    /// </summary>
+    public async Task<bool> DeleteByIdAsync<TEntity>(long id, CancellationToken cancellationToken = default) where TEntity : AuditEntity
+    {
+        var entity = await Set<TEntity>().FindAsync([id], cancellationToken);
+        if (entity == null) return false;
+        Remove(entity);
+        await SaveChangesAsync(cancellationToken);
+        return true;
+    }
+}

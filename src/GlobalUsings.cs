@@ -1,0 +1,11 @@
+global using System.ComponentModel;
+global using System.ComponentModel.DataAnnotations;
+global using Newtonsoft.Json;
+global using JsonPropertyNameAttribute = System.Text.Json.Serialization.JsonPropertyNameAttribute;
+global using Microsoft.AspNetCore.Mvc;
+global using Furion.DependencyInjection;
+global using Furion.Localization;
+global using RenneVik.Abstraction;
+global using RenneVik.Request;
+global using RenneVik.Response;
+global using RenneVik.Service;
