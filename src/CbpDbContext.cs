@@ -26,6 +26,61 @@ public class CbpDbContext : DbContext
     /// </summary>
     public DbSet<ShopFloorInformation> ShopFloorInformation { get; set; }
 
+    /// <summary>
+    /// 需求表Order
+    /// </summary>
+    public DbSet<Orders> Orders { get; set; }
+
+    /// <summary>
+    /// 订单状态变更记录
+    /// </summary>
+    public DbSet<StatusChangeLogs> StatusChangeLogs { get; set; }
+
+    /// <summary>
+    /// 超量补单
+    /// </summary>
+    public DbSet<ExcessReplenish> ExcessReplenish { get; set; }
+
+    /// <summary>
+    /// 原材料配比
+    /// </summary>
+    public DbSet<MaterialRatio> MaterialRatio { get; set; }
+
+    /// <summary>
+    /// 原材料配比明细
+    /// </summary>
+    public DbSet<MaterialRatioDetail> MaterialRatioDetail { get; set; }
+
+    /// <summary>
+    /// 转产记录
+    /// </summary>
+    public DbSet<TransferLog> TransferLog { get; set; }
+
+    /// <summary>
+    /// 生产
+    /// </summary>
+    public DbSet<Scheduling> Scheduling { get; set; }
+
+    /// <summary>
+    /// 排产打印记录
+    /// </summary>
+    public DbSet<SchedulPrintLog> SchedulPrintLog { get; set; }
+
+    /// <summary>
+    /// 配送批次
+    /// </summary>
+    public DbSet<ShipLotsTable> ShipLotsTable { get; set; }
+
+    /// <summary>
+    /// 生产批次
+    /// </summary>
+    public DbSet<ProductionBatch> ProductionBatch { get; set; }
+
+    /// <summary>
+    /// 原材料申领
+    /// </summary>
+    public DbSet<RawMaterialRrequisition> RawMaterialRrequisition { get; set; }
+
     /// <inheritdoc />
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
