@@ -2,6 +2,7 @@ using Furion;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 using RenneVik.CBP.Entity;
+using RenneVik.Enums;
 using RenneVik.Platform;
 
 namespace RenneVik.CBP;
@@ -115,6 +116,23 @@ public class CbpDbContext : DbContext
             }
         }
         return base.SaveChangesAsync(cancellationToken);
+    }
+
+    /// <summary>
+    /// 改变需求单状态并写一条状态变更记录（由调用方保存）
+    /// </summary>
+    public void SetOrderStatus(Orders order, CbpOrdersStatus status, string message = null)
+    {
+        order.TableState = (int)status;
+        StatusChangeLogs.Add(new StatusChangeLogs
+        {
+            OrderId = order.Id,
+            Status = (int)status,
+            StatusName = status.GetDescription(),
+            MessageStr = message ?? status.GetDescription(),
+            CreateName = App.User.GetString(SignInClaims.UserName),
+            SourceType = 1
+        });
     }
 
     /// <summary>

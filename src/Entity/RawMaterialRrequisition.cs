@@ -23,7 +23,7 @@ public class RawMaterialRrequisition : AuditEntity
     /// <summary>
     /// 原材料编码
     /// </summary>
-    public long RawMaterialCode { get; set; }
+    public string RawMaterialCode { get; set; }
 
     /// <summary>
     /// 原材料名称
@@ -33,7 +33,7 @@ public class RawMaterialRrequisition : AuditEntity
     /// <summary>
     /// 原材料数量
     /// </summary>
-    public long RawMaterialNumber { get; set; }
+    public decimal RawMaterialNumber { get; set; }
 
     /// <summary>
     /// 原材料单位
@@ -43,7 +43,7 @@ public class RawMaterialRrequisition : AuditEntity
     /// <summary>
     /// 原材料申请人
     /// </summary>
-    public decimal Applicant { get; set; }
+    public string Applicant { get; set; }
 
     /// <summary>
     /// 原材料申请状态
