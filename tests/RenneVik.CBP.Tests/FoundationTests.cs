@@ -43,7 +43,7 @@ public class FoundationTests : IClassFixture<CbpFactory>
         var list = await client.PostAsync<List<ChangeNumberLogsItemResponse>>("/api/change-number-logs/get-list", new { });
         var log = Assert.Single(list, l => l.Id == 900);
         Assert.Equal("10->14", log.MessageStr);
-        Assert.Equal(1, (await client.PostAsync<PagedList<ChangeNumberLogsItemResponse>>("/api/change-number-logs/page", new { pageSize = 1 })).Items.Count);
+        Assert.Single((await client.PostAsync<PagedList<ChangeNumberLogsItemResponse>>("/api/change-number-logs/page", new { pageSize = 1 })).Items);
 
         await client.PostFailsAsync("/api/change-number-logs/get", new { id = 12345 });
     }
