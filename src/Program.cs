@@ -1,6 +1,8 @@
 using Furion.DynamicApiController;
 using Microsoft.EntityFrameworkCore;
+using RenneVik.Cap;
 using RenneVik.CBP;
+using RenneVik.Client;
 using RenneVik.Platform;
 
 AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
@@ -14,9 +16,16 @@ builder.Services.AddControllers()
     .AddJsonOptions(o => o.JsonSerializerOptions.IncludeFields = true)
     .AddDynamicApiControllers();
 builder.Services.Configure<MvcOptions>(o => o.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true);
+builder.Services.AddRemoteClients(Constant.Module, typeof(Program).Assembly);
+builder.Services.AddCap(o =>
+{
+    o.UsePostgreSql(connectionString);
+    o.UsePostgreSqlNotify(connectionString);
+});
 
 var app = builder.Build();
 
+// 先建库表：CAP在主机启动（app.Run）时才建它自己的表，之后EnsureCreated会因库中已有表而不再建
 using (var scope = app.Services.CreateScope())
 {
     scope.ServiceProvider.GetRequiredService<CbpDbContext>().Database.EnsureCreated();

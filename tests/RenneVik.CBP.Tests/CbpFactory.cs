@@ -2,6 +2,7 @@ using System.Net.Http.Json;
 using System.Text.Json;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.DependencyInjection;
 using Npgsql;
 
 namespace RenneVik.CBP.Tests;
@@ -18,7 +19,8 @@ public class CbpFactory : WebApplicationFactory<Program>
         Database = "cbp_test_" + Guid.NewGuid().ToString("N")[..12]
     }.ConnectionString;
 
-    protected override void ConfigureWebHost(IWebHostBuilder builder) => builder.UseSetting("ConnectionStrings:Cbp", ConnectionString);
+    protected override void ConfigureWebHost(IWebHostBuilder builder) => builder.UseSetting("ConnectionStrings:Cbp", ConnectionString)
+        .ConfigureServices(s => s.AddHttpClient(Constant.Module).ConfigurePrimaryHttpMessageHandler(() => Server.CreateHandler()));
 
     /// <summary>A client signed in as the given user.</summary>
     public HttpClient User(long userId = 1, string name = "tester", long projectId = 1)
