@@ -1,3 +1,4 @@
+using DotNetCore.CAP;
 using Furion;
 using Furion.FriendlyException;
 using Mapster;
@@ -18,14 +19,18 @@ public class OrdersService : IOrdersService
 {
     private readonly CbpDbContext _db;
     private readonly IWarehouseClient _warehouse;
+    private readonly ICapPublisher _publisher;
+    private readonly IUserDirectory _users;
 
     /// <summary>
     /// 需求表Order服务
     /// </summary>
-    public OrdersService(CbpDbContext db, IWarehouseClient warehouse)
+    public OrdersService(CbpDbContext db, IWarehouseClient warehouse, ICapPublisher publisher, IUserDirectory users)
     {
         _db = db;
         _warehouse = warehouse;
+        _publisher = publisher;
+        _users = users;
     }
 
     /// <inheritdoc />
@@ -243,8 +248,18 @@ public class OrdersService : IOrdersService
         var order = await _db.GetByIdAsync<Orders>(orderId, cancellationToken);
         var data = order.Adapt<OrderMessageDataResponse>();
         data.ConcreteLabel = await _db.MaterialRatio.Where(m => m.ConcreteLabelId == order.ConcreteLabelId).Select(m => m.ConcreteLabel).FirstOrDefaultAsync(cancellationToken);
-        // 待 Issue 3（CAP 与用户目录）合入后发布 message.send
-        return data.Users != null;
+        var parameters = new Dictionary<string, string>
+        {
+            ["title"] = title, ["orderCode"] = data.OrderCode, ["concreteLabel"] = data.ConcreteLabel, ["tableNumber"] = data.TableNumber.ToString(),
+            ["deliveredNumber"] = data.DeliveredNumber.ToString(), ["applicant"] = data.Applicant, ["createTime"] = data.CreateTime.ToString("yyyy-MM-dd HH:mm")
+        };
+        if (content != null) parameters["content"] = content;
+        var userIds = toProductionManagers ? _users.GetProductionManagers(order.StirPlantId) : data.Users.Select(u => u.Value);
+        foreach (var userId in userIds)
+        {
+            await _publisher.PublishAsync("message.send", new SendMessageVoRequest { UserId = userId, Params = parameters, Query = new() { ["orderId"] = orderId.ToString() } }, cancellationToken: cancellationToken);
+        }
+        return true;
     }
 
     /// <summary>
