@@ -1,0 +1,137 @@
+using System.Net.Http.Json;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using MiniExcelLibs;
+using RenneVik.CBP.Response;
+using RenneVik.Request;
+
+namespace RenneVik.CBP.Tests;
+
+/// <summary>Orders of applicant 61 (甲) in every state 1..7 (State[s] is its id); 62 (乙经理) approved 2 and refused 6.</summary>
+public class OrderListsFactory : CbpFactory, IAsyncLifetime
+{
+    public long[] State { get; } = new long[8];
+
+    public HttpClient Applicant => User(61, "甲");
+
+    public HttpClient Manager => User(62, "乙经理");
+
+    public static async Task<long> PickUpAsync(HttpClient client, long item, decimal number, bool isNotAudit = false)
+    {
+        await client.PostAsync<bool>("/api/orders/pick-up", new { tableItemId = item, tableItemName = "混凝土" + item, tableNumber = number, tableUseLocationId = 11, tableUseLocation = "一层", concreteLabelId = 1, productionStirPlantId = 1, teamId = 9, teamName = "九班", isNotAudit });
+        return (await client.PostAsync<PagedList<PageOrdersItemResponse>>("/api/orders/get-app-page-list", new { pageSize = 1 })).Items[0].Id;
+    }
+
+    /// <summary>Moves an order on as scheduling and shipping do, through the status log service.</summary>
+    public static Task SetStateAsync(HttpClient client, long id, int state)
+        => client.PostAsync<bool>("/api/status-change-logs/add-status-change-logs?ischange=true", new { id, status = state, messageStr = "推进", createName = "乙经理", sourceType = 1 });
+
+    Task IAsyncLifetime.DisposeAsync() => Task.CompletedTask;
+
+    public async Task InitializeAsync()
+    {
+        var (a, m) = (Applicant, Manager);
+        State[1] = await PickUpAsync(a, 104, 3);
+        State[2] = await PickUpAsync(a, 101, 2);
+        await m.PostAsync<bool>("/api/orders/set-production-change-status-by-id", new[] { new { id = State[2], stirPlantId = 1, projectName = "一号站" } });
+        for (var s = 3; s <= 5; s++)
+        {
+            State[s] = await PickUpAsync(a, 101, s, isNotAudit: true);
+            await SetStateAsync(m, State[s], s);
+        }
+        State[6] = await PickUpAsync(a, 101, 6);
+        await m.PostAsync<bool>("/api/orders/refuse-order", new[] { State[6] });
+        State[7] = await PickUpAsync(a, 101, 7);
+        await a.PostAsync<bool>($"/api/orders/set-revoke?requestId={State[7]}");
+    }
+}
+
+public class OrderListsTests : IClassFixture<OrderListsFactory>
+{
+    private readonly OrderListsFactory _f;
+
+    public OrderListsTests(OrderListsFactory factory) => _f = factory;
+
+    private static async Task<List<PageOrdersItemResponse>> ListAsync(HttpClient client, string route, object filter)
+        => (await client.PostAsync<PagedList<PageOrdersItemResponse>>("/api/orders/" + route, filter)).Items.ToList();
+
+    private static long[] Ids(IEnumerable<PageOrdersItemResponse> items) => items.Select(o => o.Id).Order().ToArray();
+
+    [Fact]
+    public async Task Each_list_returns_what_its_filter_says()
+    {
+        var mine = new { applicantId = 61, pageSize = 100 };
+        var all = await ListAsync(_f.Applicant, "get-page-list", mine);
+        Assert.Equal(_f.State[1..], Ids(all));
+        Assert.All(all, o => Assert.Equal(o.TableState <= 5 ? o.TableState : 0, o.StepId));
+        Assert.Equal(new[] { 1, 6 }, all.Single(o => o.Id == _f.State[6]).StatusChangeLogsDetals.Select(l => l.Status));
+        Assert.Equal("项目经理未审核，生产经理未审核", all.Single(o => o.Id == _f.State[1]).StepStr);
+
+        Assert.Equal(_f.State[1..], Ids(await ListAsync(_f.Applicant, "get-app-page-list", new { pageSize = 100 })));
+        Assert.Empty(await ListAsync(_f.Manager, "get-app-page-list", new { }));
+        Assert.Equal(Ids(all.Where(o => o.OverloadNumber > 0)), Ids(await ListAsync(_f.Applicant, "get-excessive-page-list", mine)));
+        Assert.Contains(_f.State[1], Ids(await ListAsync(_f.Applicant, "get-excessive-page-list", mine)));
+        Assert.Equal(new[] { _f.State[7] }, Ids(await ListAsync(_f.Applicant, "get-revoke-page-list", mine)));
+        Assert.Equal(new[] { _f.State[1] }, Ids(await ListAsync(_f.Manager, "get-initiate-review-page-list", new { applicant = "甲" })));
+        Assert.Equal(new[] { _f.State[2], _f.State[6] }, Ids(await ListAsync(_f.Manager, "get-my-review-page-list", new { })));
+        Assert.Empty(await ListAsync(_f.Applicant, "get-my-review-page-list", new { }));
+        Assert.Equal(Ids(all), Ids(await ListAsync(_f.Applicant, "get-app-all-page-list", mine)));
+        Assert.Equal(Ids(all), Ids(await ListAsync(_f.Applicant, "GetAppAllPageList", mine)));
+    }
+
+    [Fact]
+    public async Task Status_counts_add_up_by_bucket()
+    {
+        var month = DateTime.Today;
+        var status = await _f.Applicant.GetFromJsonAsync<OrdersStatusResponse>($"/api/orders/GetOrderStatus?orderMonth={month:yyyy-MM-dd}", CbpFactory.Json);
+        var orders = await ListAsync(_f.Applicant, "get-page-list", new { orderMonth = month, pageSize = 1000 });
+        (decimal, int) Bucket(params int[] states) => (orders.Where(o => states.Contains(o.TableState)).Sum(o => o.OrderNumber), orders.Count(o => states.Contains(o.TableState)));
+        Assert.Equal(Bucket(1, 2), (status.NotOrder, status.NotOrderCount));
+        Assert.Equal(Bucket(3, 4), (status.RunOrder, status.RunOrderCount));
+        Assert.Equal(Bucket(5), (status.EndOrder, status.EndOrderCount));
+        Assert.Equal(orders.Count(o => o.TableState < 6), status.NotOrderCount + status.RunOrderCount + status.EndOrderCount);
+        Assert.Equal(0, (await _f.Applicant.GetFromJsonAsync<OrdersStatusResponse>("/api/orders/GetOrderStatus?orderMonth=2001-01-01", CbpFactory.Json)).NotOrderCount);
+    }
+
+    [Fact]
+    public async Task Overloaded_orders_older_than_a_day_without_replenishment()
+    {
+        var client = _f.User(63);
+        var (old, _, replenished) = (await OrderListsFactory.PickUpAsync(client, 104, 1), await OrderListsFactory.PickUpAsync(client, 104, 1), await OrderListsFactory.PickUpAsync(client, 104, 1));
+        using (var scope = _f.Services.CreateScope())
+        {
+            await scope.ServiceProvider.GetRequiredService<CbpDbContext>().Orders.Where(o => o.Id == old || o.Id == replenished)
+                .ExecuteUpdateAsync(s => s.SetProperty(o => o.OverloadTime, DateTime.Now.AddHours(-25)));
+        }
+        await client.PostAsync<bool>("/api/excess-replenish/add-excess-replenish", new { id = replenished, orderNumber = 1 });
+        var list = await client.PostAsync<List<OrdersResponse>>("/api/orders/GetIsOverLoadList?userId=63");
+        Assert.Equal(new[] { old }, list.Select(o => o.Id));
+        Assert.Empty(await client.PostAsync<List<OrdersResponse>>("/api/orders/GetIsOverLoadList?userId=61"));
+    }
+
+    [Fact]
+    public async Task Lookups_of_teams_and_order_types()
+    {
+        Assert.Contains(await _f.Applicant.PostAsync<List<ValueText<long>>>("/api/orders/get-team-items"), t => t.Value == 9 && t.Text == "九班");
+        Assert.Contains(await _f.Applicant.PostAsync<List<ValueText<long>>>("/api/orders/get-order-types"), t => t.Value == 0);
+    }
+
+    [Fact]
+    public async Task Outside_report_list_and_export()
+    {
+        var filter = new { usersName = "甲", pageSize = 100 };
+        var report = await _f.Applicant.PostAsync<OutSideOrdersReportResponse>("/api/orders/get-out-side-oder-report", filter);
+        Assert.Equal((7, 30m, 0m, 30m, 4), (report.TotalOrdersNum, report.TotalClaimNum, report.ProduceNum, report.AwaitNum, report.NotDoneCount));
+        var page = await _f.Applicant.PostAsync<PagedList<PageOutSideOrdersItemItemResponse>>("/api/orders/get-out-side-oder-page-list", new { usersName = "甲", tableState = 5 });
+        var done = Assert.Single(page.Items);
+        Assert.Equal((_f.State[5], "0%", "甲(一层)", "已完成"), (done.Id, done.CompletionRate, done.ApplicantStr, done.TableStateName));
+        Assert.Equal(0, (await _f.Applicant.PostAsync<OutSideOrdersReportResponse>("/api/orders/get-out-side-oder-report", new { usersName = "甲", applicantEnd = "2001-01-01" })).TotalOrdersNum);
+
+        var response = await _f.Applicant.PostAsJsonAsync("/api/orders/export-out-side-oder-page-list", new { usersName = "甲", exportStr = "外部订单" });
+        Assert.Equal("application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", response.Content.Headers.ContentType.MediaType);
+        Assert.Equal("外部订单.xlsx", response.Content.Headers.ContentDisposition.FileNameStar);
+        var rows = MiniExcel.Query(await response.Content.ReadAsStreamAsync()).Cast<IDictionary<string, object>>().ToList();
+        Assert.Equal("生产订单编号", rows[0]["E"]);
+        Assert.Equal(8, rows.Count);
+    }
+}
