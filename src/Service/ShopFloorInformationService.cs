@@ -30,8 +30,16 @@ public class ShopFloorInformationService : IShopFloorInformationService
     }
 
     /// <inheritdoc />
-    public Task<IEnumerable<CanApplyVolumeResponse>> GetShopFloorItemsAsync(long ratioPlanId, CancellationToken cancellationToken = default)
-        => throw new NotImplementedException("Issue 6: Scheduling, schedule printing, transfers between workshops and workshop capacity");
+    public async Task<IEnumerable<CanApplyVolumeResponse>> GetShopFloorItemsAsync(long ratioPlanId, CancellationToken cancellationToken = default)
+    {
+        var types = await _db.MaterialRatioDetail.Where(d => d.HostId == ratioPlanId).Select(d => d.Type).Distinct().ToListAsync(cancellationToken);
+        var shopFloors = await _db.ShopFloorInformation.Where(e => !e.IsDisabled && (types.Contains(0) || types.Contains(e.Type)))
+            .OrderBy(e => e.Id).ProjectToType<CanApplyVolumeResponse>().ToListAsync(cancellationToken);
+        var producing = await _db.Scheduling.Where(s => s.Status == 1).GroupBy(s => s.ProductionWorkShopId)
+            .Select(g => new { g.Key, Number = g.Sum(s => s.Number - s.ConvertingNumber) }).ToDictionaryAsync(g => g.Key, g => g.Number, cancellationToken);
+        shopFloors.ForEach(e => e.ApplyVolume = e.ProductionCapacity - producing.GetValueOrDefault(e.Id));
+        return shopFloors;
+    }
 
     /// <inheritdoc />
     public async Task<IPagedList<ShopFloorInformationItemResponse>> PageAsync(PageShopFloorInformationRequest request, CancellationToken cancellationToken = default)
