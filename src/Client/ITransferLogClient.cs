@@ -11,7 +11,7 @@ namespace RenneVik.CBP.Client;
 /// TransferLog访问客户端接口
 /// </summary>
 [Description("TransferLog访问客户端类")]
-public interface ITransferLogClient: ISetClient<SetTransferLogRequest>, IClient, ITransient, IPrivateDependency
+public interface ITransferLogClient: ISetClient<List<SetTransferLogRequest>>, IClient, ITransient, IPrivateDependency
 {
     /// <summary>
     /// 获取TransferLog分页列表

@@ -16,11 +16,16 @@ namespace RenneVik.CBP.Service;
 public class SchedulPrintLogService : ISchedulPrintLogService
 {
     private readonly CbpDbContext _db;
+    private readonly IUserDirectory _users;
 
     /// <summary>
     /// 排产打印服务
     /// </summary>
-    public SchedulPrintLogService(CbpDbContext db) => _db = db;
+    public SchedulPrintLogService(CbpDbContext db, IUserDirectory users)
+    {
+        _db = db;
+        _users = users;
+    }
 
     /// <inheritdoc />
     public async Task<IEnumerable<ValueText<long>>> AddPrintLogAsync(PageSchedulPrintLogRequest request, CancellationToken cancellationToken = default)
@@ -126,8 +131,5 @@ public class SchedulPrintLogService : ISchedulPrintLogService
         => query.Where(e => e.CreateTime >= day && e.CreateTime < day.AddDays(1));
 
     private List<HistoryPrintLogResponse> History(IEnumerable<SchedulPrintLog> logs)
-        => logs.Select(e => new HistoryPrintLogResponse { Id = e.Id, PrintVersion = e.Version, CreateTime = e.CreateTime, PrintPersonal = UserName(e.CreateBy) }).ToList();
-
-    // TODO(i3): 用户目录替身
-    private static string UserName(long userId) => userId.ToString();
+        => logs.Select(e => new HistoryPrintLogResponse { Id = e.Id, PrintVersion = e.Version, CreateTime = e.CreateTime, PrintPersonal = _users.GetUserName(e.CreateBy) }).ToList();
 }

@@ -1,6 +1,9 @@
+using DotNetCore.CAP;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using RenneVik.CBP.Client;
 using RenneVik.CBP.Entity;
+using RenneVik.CBP.Request;
 using RenneVik.CBP.Response;
 using RenneVik.Request;
 
@@ -144,7 +147,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Printing_unchanged_keeps_the_version_and_a_change_gives_the_next()
     {
-        var client = _factory.User(8, "赵打印");
+        var client = _factory.User(3, "打印员");
         var (ratio, manual, _) = await WorkshopsAsync(0);
         var order = await OrderAsync(ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 5));
@@ -160,32 +163,43 @@ public class SchedulingTests : IClassFixture<CbpFactory>
 
         var history = await client.PostAsync<PagedList<HistoryPrintLogResponse>>("/api/schedul-print-log/get-history-print-log", request);
         Assert.Equal(new[] { "V2", "V1" }, history.Items.Select(h => h.PrintVersion));
-        Assert.All(history.Items, h => Assert.Equal("赵打印", h.PrintPersonal));
+        Assert.All(history.Items, h => Assert.Equal("王五", h.PrintPersonal));
         var latest = Assert.Single(await client.PostAsync<List<HistoryPrintLogResponse>>("/api/schedul-print-log/get-new-print-log-version-by-date", request));
         Assert.Equal(next.Value, latest.Id);
         Assert.Empty((await client.PostAsync<PagedList<HistoryPrintLogResponse>>("/api/schedul-print-log/get-history-print-log", new { sfId = manual, createDate = DateTime.Today.AddDays(-1) })).Items);
     }
 
     [Fact]
-    public async Task Standard_members_of_runs_print_logs_and_transfer_logs()
+    public async Task Clients_drive_the_standard_members_and_events_reach_the_services()
     {
-        var client = _factory.User();
-        await client.PostAsync<bool>("/api/scheduling/sync", new { items = new[] { new { id = 7001, orderId = 1, productionWorkShopId = 9001, number = 3 } } });
-        await client.PostAsync<bool>("/api/scheduling/set", new { id = 7001, orderId = 1, productionWorkShopId = 9001, number = 5 });
-        Assert.Equal(5, (await client.PostAsync<SchedulingResponse>("/api/scheduling/get", new { id = 7001 })).Number);
-        Assert.Single((await client.PostAsync<PagedList<SchedulingItemResponse>>("/api/scheduling/page", new { productionWorkShopId = 9001 })).Items);
-        Assert.Contains(await client.PostAsync<List<SchedulingItemResponse>>("/api/scheduling/get-list", new { id = 1 }), i => i.Id == 7001);
-        Assert.True(await client.PostAsync<bool>("/api/scheduling/delete", new { id = 7001 }));
-        await client.PostFailsAsync("/api/scheduling/get", new { id = 7001 });
+        var runs = _factory.Services.GetRequiredService<ISchedulingClient>();
+        await runs.SyncAsync(new SyncRequest<SetSchedulingRequest> { Items = [new() { Id = 7001, OrderId = 1, ProductionWorkShopId = 9001, Number = 3 }] });
+        await runs.SetAsync(new SetSchedulingRequest { Id = 7001, OrderId = 1, ProductionWorkShopId = 9001, Number = 5 });
+        Assert.Equal(5, (await runs.GetAsync(new KeySchedulingRequest { Id = 7001 })).Number);
+        Assert.Single((await runs.PageAsync(new PageSchedulingRequest { ProductionWorkShopId = 9001 })).Items);
+        Assert.Contains(await runs.GetListAsync(new ListSchedulingRequest { Id = 1 }), i => i.Id == 7001);
+        Assert.True(await runs.DeleteAsync(new KeySchedulingRequest { Id = 7001 }));
+        await Assert.ThrowsAsync<HttpRequestException>(() => runs.GetAsync(new KeySchedulingRequest { Id = 7001 }));
 
-        await client.PostAsync<bool>("/api/schedul-print-log/sync", new { items = new[] { new { id = 7002, sfId = 9002, version = "V9", md5 = "x" } } });
-        Assert.Equal("V9", (await client.PostAsync<SchedulPrintLogResponse>("/api/schedul-print-log/get", new { id = 7002 })).Version);
-        Assert.Single((await client.PostAsync<PagedList<SchedulPrintLogItemResponse>>("/api/schedul-print-log/page", new { sfId = 9002 })).Items);
-        Assert.True(await client.PostAsync<bool>("/api/schedul-print-log/delete", new { id = 7002 }));
+        var prints = _factory.Services.GetRequiredService<ISchedulPrintLogClient>();
+        await prints.SyncAsync(new SyncRequest<SetSchedulPrintLogRequest> { Items = [new() { Id = 7002, SFId = 9002, Version = "V9" }] });
+        Assert.Equal("V9", (await prints.GetAsync(new KeySchedulPrintLogRequest { Id = 7002 })).Version);
+        Assert.Single((await prints.PageAsync(new PageSchedulPrintLogRequest { sfId = 9002 })).Items);
+        Assert.True(await prints.DeleteAsync(new KeySchedulPrintLogRequest { Id = 7002 }));
 
-        await client.PostAsync<bool>("/api/transfer-log/sync", new { items = new[] { new { id = 7003, schedulingId = 1, transferIn = 2, transferOut = 3, number = 4 } } });
-        Assert.Equal(4, (await client.PostAsync<TransferLogResponse>("/api/transfer-log/get", new { id = 7003 })).Number);
-        Assert.Contains((await client.PostAsync<PagedList<TransferLogItemResponse>>("/api/transfer-log/page", new { })).Items, l => l.Id == 7003);
-        Assert.True(await client.PostAsync<bool>("/api/transfer-log/delete", new { id = 7003 }));
+        var transfers = _factory.Services.GetRequiredService<ITransferLogClient>();
+        await transfers.SetAsync([new() { Id = 7003, SchedulingId = 1, TransferIn = 2, TransferOut = 3, Number = 4 }]);
+        Assert.Equal(4, (await transfers.GetAsync(new KeyTransferLogRequest { Id = 7003 })).Number);
+        Assert.Contains((await transfers.PageAsync(new PageTransferLogRequest())).Items, l => l.Id == 7003);
+        Assert.True(await transfers.DeleteAsync(new KeyTransferLogRequest { Id = 7003 }));
+
+        var cap = _factory.Services.GetRequiredService<ICapPublisher>();
+        await cap.PublishAsync("cbp.scheduling.set", new SetSchedulingRequest { Id = 7004, OrderId = 2, Number = 1 });
+        await cap.PublishAsync("cbp.schedul-print-log.sync", new SyncRequest<SetSchedulPrintLogRequest> { Items = [new() { Id = 7005, SFId = 1 }] });
+        await cap.PublishAsync("cbp.transfer-log.set", new List<SetTransferLogRequest> { new() { Id = 7006, SchedulingId = 1, Number = 1 } });
+        async Task<bool> Arrived() => (await runs.GetListAsync(new ListSchedulingRequest())).Any(r => r.Id == 7004)
+            && (await prints.GetListAsync(new ListSchedulPrintLogRequest())).Any(p => p.Id == 7005) && (await transfers.GetListAsync(new ListTransferLogRequest())).Any(t => t.Id == 7006);
+        for (var i = 0; i < 50 && !await Arrived(); i++) await Task.Delay(100);
+        Assert.True(await transfers.DeleteAsync(new KeyTransferLogRequest { Id = 7006 }) && await prints.DeleteAsync(new KeySchedulPrintLogRequest { Id = 7005 }) && await runs.DeleteAsync(new KeySchedulingRequest { Id = 7004 }));
     }
 }
