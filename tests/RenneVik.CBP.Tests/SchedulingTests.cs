@@ -1,5 +1,4 @@
 using DotNetCore.CAP;
-using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using RenneVik.CBP.Client;
 using RenneVik.CBP.Entity;
@@ -34,18 +33,16 @@ public class SchedulingTests : IClassFixture<CbpFactory>
         return (ratio.Id, manual.Id, auto.Id);
     });
 
-    /// <summary>An approved order (state 2, VerifyStatus 1) of the given number.</summary>
-    private Task<Orders> OrderAsync(long ratio, decimal number) => DbAsync(async db =>
+    /// <summary>An approved order of the client's user: a pick-up without review (state 2, VerifyStatus 1).</summary>
+    private static async Task<OrdersItemResponse> OrderAsync(HttpClient client, long ratio, decimal number)
     {
-        var order = new Orders { OrderCode = "TL" + Guid.NewGuid().ToString("N")[..10], TableNumber = number, TableItemName = "C30混凝土", RatioPlan = ratio, TableState = 2, VerifyStatus = 1 };
-        db.Add(order);
-        await db.SaveChangesAsync();
-        return order;
-    });
+        await client.PostAsync<bool>("/api/orders/pick-up", new { tableItemId = 101, tableNumber = number, tableUseLocationId = 11, ratioPlan = ratio, concreteLabelId = 1, productionStirPlantId = 1, isNotAudit = true });
+        return (await client.PostAsync<PagedList<OrdersItemResponse>>("/api/orders/page", new { sourceType = 1, pageSize = 1 })).Items[0];
+    }
 
-    private Task<int> OrderStateAsync(long orderId) => DbAsync(db => db.Orders.Where(o => o.Id == orderId).Select(o => o.TableState).SingleAsync());
+    private static async Task<int> OrderStateAsync(HttpClient client, long orderId) => (await client.PostAsync<OrdersResponse>("/api/orders/get", new { id = orderId })).TableState;
 
-    private static Task<PagedList<PageSchedulingItemResponse>> RunsAsync(HttpClient client, Orders order)
+    private static Task<PagedList<PageSchedulingItemResponse>> RunsAsync(HttpClient client, OrdersItemResponse order)
         => client.PostAsync<PagedList<PageSchedulingItemResponse>>("/api/scheduling/get-page-list", new { orderCode = order.OrderCode });
 
     private static Task<bool> ScheduleAsync(HttpClient client, long orderId, params (long Shop, decimal Number)[] runs)
@@ -56,14 +53,16 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     {
         var client = _factory.User();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
-        var order = await OrderAsync(ratio, 10);
+        var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 6), (auto, 4));
 
         var runs = (await RunsAsync(client, order)).Items.OrderBy(r => r.Id).ToList();
         Assert.Equal(new[] { manual, auto }, runs.Select(r => r.ProductionWorkShopId));
         Assert.All(runs, r => Assert.Equal((3, "生产中", 1, ratio, "C30配比", 10m), (r.TableState, r.TableStateName, r.Status, r.RatioPlan, r.RatioPlanName, r.OrderNumber)));
         Assert.Equal(new[] { 6m, 4m }, runs.Select(r => r.Remainingumber));
-        Assert.Equal((3, 3), await DbAsync(async db => (await OrderStateAsync(order.Id), await db.StatusChangeLogs.Where(l => l.OrderId == order.Id).Select(l => l.Status).SingleAsync())));
+        Assert.Equal(3, await OrderStateAsync(client, order.Id));
+        var logs = await client.PostAsync<List<StatusChangeLogsResponse>>("/api/status-change-logs/get-list-by-order-id", new { value = order.Id, text = 1 });
+        Assert.Equal(new[] { 2, 3 }, logs.Select(l => l.Status));
 
         var list = await client.PostAsync<List<SchedulingList>>("/api/scheduling/get-scheduling-list", new { id = order.Id });
         Assert.Equal(("老王", 6m, order.OrderCode), (list[0].Leader, list[0].PcNumber, list[0].OrderCode));
@@ -76,7 +75,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     {
         var client = _factory.User();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
-        var order = await OrderAsync(ratio, 10);
+        var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 7));
         Assert.Contains("超出", await client.PostFailsAsync("/api/scheduling/set-scheduling", new[] { new { orderId = order.Id, productionWorkShopId = auto, number = 3.5m } }));
         await ScheduleAsync(client, order.Id, (auto, 3));
@@ -88,16 +87,16 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     {
         var client = _factory.User();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
-        var order = await OrderAsync(ratio, 10);
+        var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 5), (auto, 5));
         var runs = await client.PostAsync<List<SchedulingResponse>>($"/api/scheduling/get-sclhehuling-detail?orderId={order.Id}");
         Assert.Equal(2, runs.Count);
         Assert.All(runs, r => Assert.Empty(r.ShipLotsTable));
 
         await client.PostAsync<bool>($"/api/scheduling/set-end-dispatch?id={runs[0].Id}");
-        Assert.Equal(3, await OrderStateAsync(order.Id));
+        Assert.Equal(3, await OrderStateAsync(client, order.Id));
         await client.PostAsync<bool>($"/api/scheduling/set-end-dispatch?id={runs[1].Id}");
-        Assert.Equal(5, await OrderStateAsync(order.Id));
+        Assert.Equal(5, await OrderStateAsync(client, order.Id));
         Assert.Equal(4, (await client.PostAsync<SchedulingResponse>("/api/scheduling/get", new { id = runs[1].Id })).Status);
     }
 
@@ -106,7 +105,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     {
         var client = _factory.User();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
-        var order = await OrderAsync(ratio, 10);
+        var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 10));
         var source = (await RunsAsync(client, order)).Items[0];
         await client.PostAsync<bool>("/api/transfer-log/set-transfer-production", new[] { new { schedulingId = source.Id, transferOut = manual, transferIn = auto, number = 4 } });
@@ -123,7 +122,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
         {
             await client.PostAsync<bool>($"/api/scheduling/set-end-dispatch?id={run.Id}");
         }
-        Assert.Equal(5, await OrderStateAsync(order.Id));
+        Assert.Equal(5, await OrderStateAsync(client, order.Id));
     }
 
     [Fact]
@@ -131,7 +130,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     {
         var client = _factory.User();
         var (manualRatio, manual, auto) = await WorkshopsAsync(1);
-        var order = await OrderAsync(manualRatio, 10);
+        var order = await OrderAsync(client, manualRatio, 10);
         await ScheduleAsync(client, order.Id, (manual, 6), (auto, 3));
         var shops = await client.PostAsync<List<CanApplyVolumeResponse>>($"/api/shop-floor-information/get-shop-floor-items?ratioPlanId={manualRatio}");
         Assert.Equal(44m, Assert.Single(shops, s => s.Id == manual).ApplyVolume);
@@ -149,7 +148,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     {
         var client = _factory.User(3, "打印员");
         var (ratio, manual, _) = await WorkshopsAsync(0);
-        var order = await OrderAsync(ratio, 10);
+        var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 5));
         var request = new { sfId = manual, createDate = DateTime.Today };
         var first = Assert.Single(await client.PostAsync<List<ValueText<long>>>("/api/schedul-print-log/add-print-log", request));
