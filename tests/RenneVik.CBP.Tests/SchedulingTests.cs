@@ -14,6 +14,19 @@ public class SchedulingTests : IClassFixture<CbpFactory>
 
     public SchedulingTests(CbpFactory factory) => _factory = factory;
 
+    /// <summary>Waits until CAP has made its tables: the orders service publishes from the first pick-up on.</summary>
+    private async Task CapStartedAsync()
+    {
+        var cap = _factory.Services.GetRequiredService<IBootstrapper>();
+        while (!cap.IsStarted) await Task.Delay(50);
+    }
+
+    private async Task<HttpClient> UserAsync(long userId = 1, string name = "tester")
+    {
+        await CapStartedAsync();
+        return _factory.User(userId, name);
+    }
+
     private async Task<T> DbAsync<T>(Func<CbpDbContext, Task<T>> work)
     {
         using var scope = _factory.Services.CreateScope();
@@ -51,7 +64,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Scheduling_on_two_workshops_lists_both_runs_and_puts_the_order_in_production()
     {
-        var client = _factory.User();
+        var client = await UserAsync();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
         var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 6), (auto, 4));
@@ -73,7 +86,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Over_scheduling_is_refused_and_saves_nothing()
     {
-        var client = _factory.User();
+        var client = await UserAsync();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
         var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 7));
@@ -85,7 +98,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task The_order_ends_only_when_every_run_ends()
     {
-        var client = _factory.User();
+        var client = await UserAsync();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
         var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 5), (auto, 5));
@@ -103,7 +116,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Transfer_moves_the_quantity_to_a_new_run_in_the_other_workshop()
     {
-        var client = _factory.User();
+        var client = await UserAsync();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
         var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 10));
@@ -128,7 +141,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Capacity_is_what_running_runs_leave_of_each_fitting_workshop()
     {
-        var client = _factory.User();
+        var client = await UserAsync();
         var (manualRatio, manual, auto) = await WorkshopsAsync(1);
         var order = await OrderAsync(client, manualRatio, 10);
         await ScheduleAsync(client, order.Id, (manual, 6), (auto, 3));
@@ -146,7 +159,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Printing_unchanged_keeps_the_version_and_a_change_gives_the_next()
     {
-        var client = _factory.User(3, "打印员");
+        var client = await UserAsync(3, "打印员");
         var (ratio, manual, _) = await WorkshopsAsync(0);
         var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 5));
@@ -171,6 +184,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Clients_drive_the_standard_members_and_events_reach_the_services()
     {
+        await CapStartedAsync();
         var runs = _factory.Services.GetRequiredService<ISchedulingClient>();
         await runs.SyncAsync(new SyncRequest<SetSchedulingRequest> { Items = [new() { Id = 7001, OrderId = 1, ProductionWorkShopId = 9001, Number = 3 }] });
         await runs.SetAsync(new SetSchedulingRequest { Id = 7001, OrderId = 1, ProductionWorkShopId = 9001, Number = 5 });
