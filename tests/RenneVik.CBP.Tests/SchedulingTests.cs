@@ -27,15 +27,11 @@ public class SchedulingTests : IClassFixture<CbpFactory>
         return _factory.User(userId, name);
     }
 
-    private async Task<T> DbAsync<T>(Func<CbpDbContext, Task<T>> work)
+    /// <summary>A ratio with details of the given types, a manual workshop (capacity 50) and an automatic one (80).</summary>
+    private async Task<(long Ratio, long Manual, long Auto)> WorkshopsAsync(params int[] detailTypes)
     {
         using var scope = _factory.Services.CreateScope();
-        return await work(scope.ServiceProvider.GetRequiredService<CbpDbContext>());
-    }
-
-    /// <summary>A ratio with details of the given types, a manual workshop (capacity 50) and an automatic one (80).</summary>
-    private Task<(long Ratio, long Manual, long Auto)> WorkshopsAsync(params int[] detailTypes) => DbAsync(async db =>
-    {
+        var db = scope.ServiceProvider.GetRequiredService<CbpDbContext>();
         var ratio = new MaterialRatio { Name = "C30配比", ConcreteLabel = "C30" };
         var manual = new ShopFloorInformation { Name = "人工站" + Guid.NewGuid().ToString("N")[..4], Type = 1, ProductionCapacity = 50, Leader = "老王" };
         var auto = new ShopFloorInformation { Name = "自动站" + Guid.NewGuid().ToString("N")[..4], Type = 2, ProductionCapacity = 80 };
@@ -44,7 +40,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
         db.AddRange(detailTypes.Select(t => new MaterialRatioDetail { HostId = ratio.Id, TableItemName = "水泥", Number = 1, Type = t }));
         await db.SaveChangesAsync();
         return (ratio.Id, manual.Id, auto.Id);
-    });
+    }
 
     /// <summary>An approved order of the client's user: a pick-up without review (state 2, VerifyStatus 1).</summary>
     private static async Task<OrdersItemResponse> OrderAsync(HttpClient client, long ratio, decimal number)
