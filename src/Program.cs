@@ -1,3 +1,4 @@
+using DotNetCore.CAP.Persistence;
 using Furion.DynamicApiController;
 using Microsoft.EntityFrameworkCore;
 using RenneVik.Cap;
@@ -25,11 +26,12 @@ builder.Services.AddCap(o =>
 
 var app = builder.Build();
 
-// 先建库表：CAP在主机启动（app.Run）时才建它自己的表，之后EnsureCreated会因库中已有表而不再建
+// 先建库表（库中已有表时EnsureCreated不再建），再建CAP的表，使服务一启动就能发布消息
 using (var scope = app.Services.CreateScope())
 {
     scope.ServiceProvider.GetRequiredService<CbpDbContext>().Database.EnsureCreated();
 }
+await app.Services.GetRequiredService<IStorageInitializer>().InitializeAsync(CancellationToken.None);
 
 app.UseHeaderSignIn();
 app.MapControllers();

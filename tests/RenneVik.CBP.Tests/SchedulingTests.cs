@@ -14,19 +14,6 @@ public class SchedulingTests : IClassFixture<CbpFactory>
 
     public SchedulingTests(CbpFactory factory) => _factory = factory;
 
-    /// <summary>Waits until CAP has made its tables: the orders service publishes from the first pick-up on.</summary>
-    private async Task CapStartedAsync()
-    {
-        var cap = _factory.Services.GetRequiredService<IBootstrapper>();
-        while (!cap.IsStarted) await Task.Delay(50);
-    }
-
-    private async Task<HttpClient> UserAsync(long userId = 1, string name = "tester")
-    {
-        await CapStartedAsync();
-        return _factory.User(userId, name);
-    }
-
     /// <summary>A ratio with details of the given types, a manual workshop (capacity 50) and an automatic one (80).</summary>
     private async Task<(long Ratio, long Manual, long Auto)> WorkshopsAsync(params int[] detailTypes)
     {
@@ -60,7 +47,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Scheduling_on_two_workshops_lists_both_runs_and_puts_the_order_in_production()
     {
-        var client = await UserAsync();
+        var client = _factory.User();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
         var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 6), (auto, 4));
@@ -82,7 +69,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Over_scheduling_is_refused_and_saves_nothing()
     {
-        var client = await UserAsync();
+        var client = _factory.User();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
         var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 7));
@@ -94,7 +81,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task The_order_ends_only_when_every_run_ends()
     {
-        var client = await UserAsync();
+        var client = _factory.User();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
         var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 5), (auto, 5));
@@ -112,7 +99,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Transfer_moves_the_quantity_to_a_new_run_in_the_other_workshop()
     {
-        var client = await UserAsync();
+        var client = _factory.User();
         var (ratio, manual, auto) = await WorkshopsAsync(0);
         var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 10));
@@ -137,7 +124,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Capacity_is_what_running_runs_leave_of_each_fitting_workshop()
     {
-        var client = await UserAsync();
+        var client = _factory.User();
         var (manualRatio, manual, auto) = await WorkshopsAsync(1);
         var order = await OrderAsync(client, manualRatio, 10);
         await ScheduleAsync(client, order.Id, (manual, 6), (auto, 3));
@@ -155,7 +142,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Printing_unchanged_keeps_the_version_and_a_change_gives_the_next()
     {
-        var client = await UserAsync(3, "打印员");
+        var client = _factory.User(3, "打印员");
         var (ratio, manual, _) = await WorkshopsAsync(0);
         var order = await OrderAsync(client, ratio, 10);
         await ScheduleAsync(client, order.Id, (manual, 5));
@@ -180,7 +167,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Clients_drive_the_standard_members_and_events_reach_the_services()
     {
-        await CapStartedAsync();
+        _factory.User();
         var runs = _factory.Services.GetRequiredService<ISchedulingClient>();
         await runs.SyncAsync(new SyncRequest<SetSchedulingRequest> { Items = [new() { Id = 7001, OrderId = 1, ProductionWorkShopId = 9001, Number = 3 }] });
         await runs.SetAsync(new SetSchedulingRequest { Id = 7001, OrderId = 1, ProductionWorkShopId = 9001, Number = 5 });
