@@ -31,14 +31,18 @@ public class OrderListsFactory : CbpFactory, IAsyncLifetime
     public async Task InitializeAsync()
     {
         var (a, m) = (Applicant, Manager);
+        await m.PostAsync<bool>("/api/shop-floor-information/set", new { id = 901, name = "一号车间", productionCapacity = 100 });
         State[1] = await PickUpAsync(a, 104, 3);
         State[2] = await PickUpAsync(a, 101, 2);
         await m.PostAsync<bool>("/api/orders/set-production-change-status-by-id", new[] { new { id = State[2], stirPlantId = 1, projectName = "一号站" } });
         for (var s = 3; s <= 5; s++)
         {
             State[s] = await PickUpAsync(a, 101, s, isNotAudit: true);
-            await SetStateAsync(m, State[s], s);
+            await m.PostAsync<bool>("/api/scheduling/set-scheduling", new[] { new { orderId = State[s], productionWorkShopId = 901, number = s } });
         }
+        await SetStateAsync(m, State[4], 4);
+        var run = (await m.PostAsync<PagedList<PageOrdersItemResponse>>("/api/orders/get-page-list", new { orderCode = $"{State[5]:D6}" })).Items[0].SchedulingDetals.Single();
+        await m.PostAsync<bool>($"/api/scheduling/set-end-dispatch?id={run.Id}");
         State[6] = await PickUpAsync(a, 101, 6);
         await m.PostAsync<bool>("/api/orders/refuse-order", new[] { State[6] });
         State[7] = await PickUpAsync(a, 101, 7);
@@ -107,6 +111,24 @@ public class OrderListsTests : IClassFixture<OrderListsFactory>
         var list = await client.PostAsync<List<OrdersResponse>>("/api/orders/GetIsOverLoadList?userId=63");
         Assert.Equal(new[] { old }, list.Select(o => o.Id));
         Assert.Empty(await client.PostAsync<List<OrdersResponse>>("/api/orders/GetIsOverLoadList?userId=61"));
+    }
+
+    [Fact]
+    public async Task Scheduled_orders_with_their_runs_and_the_detail()
+    {
+        async Task<List<OrderItemsPageResponse>> ScheduledAsync(object filter)
+            => (await _f.Manager.PostAsync<PagedList<OrderItemsPageResponse>>("/api/orders/get-schedul-order-page-list", filter)).Items.OrderBy(o => o.Id).ToList();
+        var all = await ScheduledAsync(new { applyUserName = "甲" });
+        Assert.Equal(_f.State[3..6], all.Select(o => o.Id));
+        var child = Assert.Single(all[0].OrderChildItems);
+        Assert.Equal((3m, 3m, "一号车间", 1), (child.PcNumber, child.Remainingumber, child.ProductionWorkShop, child.Status));
+        Assert.Equal(_f.State[3..5], (await ScheduledAsync(new { applyUserName = "甲", isScheduled = true })).Select(o => o.Id));
+        Assert.Equal(4, Assert.Single(Assert.Single(await ScheduledAsync(new { applyUserName = "甲", isDelivery = true })).OrderChildItems).Status);
+
+        var listed = (await ListAsync(_f.Manager, "get-page-list", new { orderCode = $"{_f.State[3]:D6}" })).Single();
+        Assert.Equal(("一号车间", 3m), (listed.WorkShopName, Assert.Single(listed.SchedulingDetals).PcNumber));
+        var detail = await _f.Manager.GetFromJsonAsync<OrdersItemResponse>($"/api/orders/GetDetailByOrderId?orderId={_f.State[3]}", CbpFactory.Json);
+        Assert.Equal(("生产中", "一号车间"), (detail.TableStateName, Assert.Single(detail.schedulings).ProductionWorkShop));
     }
 
     [Fact]
