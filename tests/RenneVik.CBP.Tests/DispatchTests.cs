@@ -1,6 +1,6 @@
 using System.Net.Http.Json;
 using System.Text;
-using Microsoft.EntityFrameworkCore;
+using DotNetCore.CAP;
 using Microsoft.Extensions.DependencyInjection;
 using RenneVik.CBP.Client;
 using RenneVik.CBP.Entity;
@@ -15,9 +15,14 @@ public record Run(long OrderId, long SchedulingId, long ShopId, string OrderCode
 
 public static class RunSeed
 {
-    /// <summary>Seeds a workshop of the given type, a ratio (standard 2: cement 600 all, water 300 manual, additive 10 automatic), an order of 20 and its run.</summary>
+    /// <summary>
+    /// A workshop of the given type and a ratio (standard 2: cement 600 all, water 300 manual, additive 10 automatic) in the
+    /// database; an order of 20 picked up by 李四 without review and scheduled on the workshop through the routes.
+    /// </summary>
     public static async Task<Run> SeedRunAsync(this CbpFactory factory, int shopType = 1)
     {
+        var cap = factory.Services.GetRequiredService<IBootstrapper>();
+        while (!cap.IsStarted) await Task.Delay(50);
         using var scope = factory.Services.CreateScope();
         var db = scope.ServiceProvider.GetRequiredService<CbpDbContext>();
         var shop = new ShopFloorInformation { Name = "车间" + shopType, Type = shopType };
@@ -28,16 +33,17 @@ public static class RunSeed
             new MaterialRatioDetail { HostId = ratio.Id, TableItemId = 201, TableItemCode = 9201, TableItemName = "水泥", Unit = "kg", Number = 600, Type = 0 },
             new MaterialRatioDetail { HostId = ratio.Id, TableItemId = 202, TableItemCode = 9202, TableItemName = "水", Unit = "kg", Number = 300, Type = 1 },
             new MaterialRatioDetail { HostId = ratio.Id, TableItemId = 203, TableItemCode = 9203, TableItemName = "外加剂", Unit = "kg", Number = 10, Type = 2 });
-        var order = new Orders
+        await db.SaveChangesAsync();
+
+        var client = factory.User(2, "李四");
+        await client.PostAsync<bool>("/api/orders/pick-up", new
         {
-            OrderCode = "ORD" + Guid.NewGuid().ToString("N")[..8].ToUpperInvariant(), TableItemName = "C30混凝土", TableItemUnit = "m³", TableNumber = 20,
-            TableUseLocation = "一号桥墩", TableUsersName = "张三", Applicant = "李四", RatioPlan = ratio.Id, TableState = 3
-        };
-        db.Orders.Add(order);
-        await db.SaveChangesAsync();
-        var run = new Scheduling { OrderId = order.Id, ProductionWorkShopId = shop.Id, RatioPlan = ratio.Id, Number = 20, Status = 1, SclNumber = "SCL" + order.Id };
-        db.Scheduling.Add(run);
-        await db.SaveChangesAsync();
+            tableItemId = 101, tableItemName = "C30混凝土", tableItemUnit = "m³", tableNumber = 20, tableUseLocationId = 11, tableUseLocation = "一号桥墩",
+            ratioPlan = ratio.Id, concreteLabelId = 1, productionStirPlantId = 1, isNotAudit = true
+        });
+        var order = (await client.PostAsync<PagedList<OrdersItemResponse>>("/api/orders/page", new { sourceType = 1, pageSize = 1 })).Items[0];
+        await client.PostAsync<bool>("/api/scheduling/set-scheduling", new[] { new { orderId = order.Id, productionWorkShopId = shop.Id, number = 20 } });
+        var run = (await client.PostAsync<PagedList<PageSchedulingItemResponse>>("/api/scheduling/get-page-list", new { orderCode = order.OrderCode })).Items[0];
         return new Run(order.Id, run.Id, shop.Id, order.OrderCode);
     }
 
@@ -48,13 +54,6 @@ public static class RunSeed
             schedulingId = run.SchedulingId, productionBatches = batch, distributeNumber = number, isChangeStatus,
             carMessage = "鲁A12345", driverName = "王五", deliveryTrains = "1车", slump = "180", pouringMethod = "泵送"
         });
-
-    /// <summary>Reads with the service's database context.</summary>
-    public static async Task<T> QueryAsync<T>(this CbpFactory factory, Func<CbpDbContext, Task<T>> query)
-    {
-        using var scope = factory.Services.CreateScope();
-        return await query(scope.ServiceProvider.GetRequiredService<CbpDbContext>());
-    }
 }
 
 public class DispatchTests : IClassFixture<CbpFactory>
@@ -71,11 +70,12 @@ public class DispatchTests : IClassFixture<CbpFactory>
         Assert.True(await client.DispatchAsync(run, "B1", 8, isChangeStatus: true));
         Assert.True(await client.DispatchAsync(run, "B2", 6, isChangeStatus: true));
 
-        var (scheduling, order, logs) = await _factory.QueryAsync(async db => (await db.Scheduling.FindAsync(run.SchedulingId), await db.Orders.FindAsync(run.OrderId),
-            await db.StatusChangeLogs.Where(l => l.OrderId == run.OrderId).ToListAsync()));
+        var scheduling = await client.PostAsync<SchedulingResponse>("/api/scheduling/get", new { id = run.SchedulingId });
         Assert.Equal((3, 14m), (scheduling.Status, scheduling.DeliveredNumber));
+        var order = await client.PostAsync<OrdersResponse>("/api/orders/get", new { id = run.OrderId });
         Assert.Equal((4, 14m), (order.TableState, order.DeliveredNumber));
-        Assert.Equal("配送中", Assert.Single(logs).StatusName);
+        var logs = await client.PostAsync<List<StatusChangeLogsResponse>>("/api/status-change-logs/get-list-by-order-id", new { value = run.OrderId, text = 1 });
+        Assert.Equal(new[] { 2, 3, 4 }, logs.Select(l => l.Status));
 
         var row = Assert.Single((await client.PostAsync<PagedList<PageShipLotsTableItemResponse>>("/api/ship-lots-table/get-page-list", new { orderCode = run.OrderCode })).Items);
         Assert.Equal((run.SchedulingId, 2, 14m, 6m, "B2", "配送中"), (row.Id, row.Trainnumber, row.DeliveredNumber, row.RemainingproductionNumber, row.BatchNum, row.TableStateName));
