@@ -1,6 +1,5 @@
 using System.Net.Http.Json;
 using System.Text;
-using DotNetCore.CAP;
 using Microsoft.Extensions.DependencyInjection;
 using RenneVik.CBP.Client;
 using RenneVik.CBP.Entity;
@@ -21,8 +20,6 @@ public static class RunSeed
     /// </summary>
     public static async Task<Run> SeedRunAsync(this CbpFactory factory, int shopType = 1)
     {
-        var cap = factory.Services.GetRequiredService<IBootstrapper>();
-        while (!cap.IsStarted) await Task.Delay(50);
         using var scope = factory.Services.CreateScope();
         var db = scope.ServiceProvider.GetRequiredService<CbpDbContext>();
         var shop = new ShopFloorInformation { Name = "车间" + shopType, Type = shopType };
