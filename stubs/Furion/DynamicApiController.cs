@@ -11,6 +11,7 @@ using Microsoft.AspNetCore.Mvc.ApplicationParts;
 using Microsoft.AspNetCore.Mvc.Controllers;
 using Microsoft.AspNetCore.Mvc.Filters;
 using Microsoft.AspNetCore.Mvc.ModelBinding;
+using Microsoft.AspNetCore.Mvc.ModelBinding.Metadata;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 
@@ -37,6 +38,7 @@ namespace Furion.DynamicApiController
             {
                 o.Conventions.Add(new DynamicApiControllerConvention());
                 o.Filters.Add(new DynamicApiFilter());
+                o.ModelMetadataDetailsProviders.Add(new EmptyDisplayNameProvider());
             });
             return builder;
         }
@@ -120,6 +122,18 @@ namespace Furion.DynamicApiController
                     }
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// 空显示名（[Display(Name = "")]）按未设置处理，数据注解校验不接受空显示名
+    /// </summary>
+    internal class EmptyDisplayNameProvider : IDisplayMetadataProvider
+    {
+        public void CreateDisplayMetadata(DisplayMetadataProviderContext context)
+        {
+            var name = context.DisplayMetadata.DisplayName;
+            if (name != null) context.DisplayMetadata.DisplayName = () => string.IsNullOrEmpty(name()) ? null : name();
         }
     }
 
