@@ -1,6 +1,11 @@
+using DotNetCore.CAP;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using RenneVik.CBP.Client;
 using RenneVik.CBP.Entity;
+using RenneVik.CBP.Request;
 using RenneVik.CBP.Response;
+using RenneVik.Request;
 
 namespace RenneVik.CBP.Tests;
 
@@ -24,6 +29,7 @@ public class MaterialRatioTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Ratio_prepared_with_details_reads_back_and_preparing_again_replaces_details()
     {
+        await SeedOrdersAsync(new Orders { TableItemId = 999, ConcreteLabelId = 501, TableState = 1 });
         var client = _factory.User(3, projectId: 9);
         var header = new { name = "C30配比", standardQuantitiy = 1.5m, concreteLabelId = 501, concreteLabel = "C30", concreteName = "商品混凝土" };
         Assert.True(await client.PostAsync<bool>("/api/material-ratio/add-material-ratio",
@@ -35,6 +41,10 @@ public class MaterialRatioTests : IClassFixture<CbpFactory>
         Assert.All(ratio.detail, d => Assert.Equal((ratio.Id, 1.5m), (d.HostId, d.StandardQuantitiy)));
         Assert.Equal(new long[] { 3, 7 }, ratio.detail.First().MaterialTypeIdObjs);
         Assert.Empty(ratio.detail.Last().MaterialTypeIdObjs);
+        using (var scope = _factory.Services.CreateScope())
+        {
+            Assert.Equal(ratio.Id, (await scope.ServiceProvider.GetRequiredService<CbpDbContext>().Orders.SingleAsync(o => o.ConcreteLabelId == 501)).RatioPlan);
+        }
 
         // 再次制备：明细被替换而不是追加
         Assert.True(await client.PostAsync<bool>("/api/material-ratio/add-material-ratio",
@@ -78,5 +88,28 @@ public class MaterialRatioTests : IClassFixture<CbpFactory>
         Assert.Equal(new long[] { 101, 102, 103 }, parts.Select(i => i.Id));
         Assert.Equal(new[] { (11L, 100m), (12L, 40m) }, parts[0].BudgetMaterials.Select(b => (b.Value, b.Text)));
         await client.PostFailsAsync("/api/material-ratio/get-concrete-items?materialRatioId=98765");
+    }
+
+    [Fact]
+    public async Task Published_ratio_and_details_are_stored_and_read_through_the_clients()
+    {
+        var bootstrapper = _factory.Services.GetRequiredService<IBootstrapper>();
+        while (!bootstrapper.IsStarted) await Task.Delay(50); // CAP makes its tables after the host starts
+        var publisher = _factory.Services.GetRequiredService<ICapPublisher>();
+        await publisher.PublishAsync("cbp.material-ratio.set", new SetMaterialRatioRequest { Id = 700, Name = "事件配比", StandardQuantitiy = 3 });
+        await publisher.PublishAsync("cbp.material-ratio-detail.sync", new SyncRequest<SetMaterialRatioDetailRequest>
+        {
+            Items = [new SetMaterialRatioDetailRequest { Id = 700, HostId = 700, TableItemId = 301, MaterialTypeIdObjs = [5] }]
+        });
+        var details = _factory.Services.GetRequiredService<IMaterialRatioDetailClient>();
+        MaterialRatioDetailItemResponse detail = null;
+        for (var i = 0; i < 50 && detail == null; i++)
+        {
+            await Task.Delay(100);
+            detail = (await details.GetListAsync(new ListMaterialRatioDetailRequest())).FirstOrDefault(d => d.Id == 700);
+        }
+        Assert.Equal((301L, 3m), (detail?.TableItemId, detail.StandardQuantitiy));
+        Assert.Equal(new long[] { 5 }, detail.MaterialTypeIdObjs);
+        Assert.Equal("事件配比", (await _factory.Services.GetRequiredService<IMaterialRatioClient>().GetAsync(new KeyMaterialRatioRequest { Id = 700 })).Name);
     }
 }
