@@ -130,7 +130,8 @@ internal class PostgreSqlNotifyConsumer(PostgreSqlNotifyQueue queue, string grou
     private async Task<bool> ReceiveAsync(NpgsqlConnection connection, CancellationToken cancellationToken)
     {
         await using var command = new NpgsqlCommand("""
-            DELETE FROM cap_notify_message WHERE id = (SELECT id FROM cap_notify_message WHERE group_name = @group ORDER BY id LIMIT 1 FOR UPDATE SKIP LOCKED)
+            DELETE FROM cap_notify_message WHERE id = (SELECT id FROM cap_notify_message WHERE group_name = @group
+                OR group_name IS NULL AND topic IN (SELECT topic FROM cap_notify_subscription WHERE group_name = @group) ORDER BY id LIMIT 1 FOR UPDATE SKIP LOCKED)
             RETURNING headers, body
             """, connection);
         command.Parameters.AddWithValue("group", group);

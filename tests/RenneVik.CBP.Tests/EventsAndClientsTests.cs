@@ -16,13 +16,15 @@ public class EventsAndClientsTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Published_set_event_stores_the_workshop()
     {
+        var client = _factory.User();
+        await _factory.WaitForCapAsync();
         await _factory.Services.GetRequiredService<ICapPublisher>().PublishAsync("cbp.shop-floor-information.set",
             new SetShopFloorInformationRequest { Id = 500, Name = "事件车间", ImageUrls = ["e.png"], Type = 2 });
         ShopFloorInformationItemResponse stored = null;
-        for (var i = 0; i < 50 && stored == null; i++)
+        for (var i = 0; i < 200 && stored == null; i++)
         {
             await Task.Delay(100);
-            stored = (await _factory.User().PostAsync<PagedList<ShopFloorInformationItemResponse>>("/api/shop-floor-information/page", new { })).Items.FirstOrDefault(s => s.Id == 500);
+            stored = (await client.PostAsync<PagedList<ShopFloorInformationItemResponse>>("/api/shop-floor-information/page", new { })).Items.FirstOrDefault(s => s.Id == 500);
         }
         Assert.Equal("事件车间", stored?.Name);
         Assert.Equal(new[] { "e.png" }, stored.ImageUrls);

@@ -1,6 +1,7 @@
 using DotNetCore.CAP;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using Npgsql;
 using RenneVik.CBP.Client;
 using RenneVik.CBP.Entity;
 using RenneVik.CBP.Request;
@@ -93,8 +94,7 @@ public class MaterialRatioTests : IClassFixture<CbpFactory>
     [Fact]
     public async Task Published_ratio_and_details_are_stored_and_read_through_the_clients()
     {
-        var bootstrapper = _factory.Services.GetRequiredService<IBootstrapper>();
-        while (!bootstrapper.IsStarted) await Task.Delay(50); // CAP makes its tables after the host starts
+        await _factory.WaitForCapAsync();
         var publisher = _factory.Services.GetRequiredService<ICapPublisher>();
         await publisher.PublishAsync("cbp.material-ratio.set", new SetMaterialRatioRequest { Id = 700, Name = "事件配比", StandardQuantitiy = 3 });
         await publisher.PublishAsync("cbp.material-ratio-detail.sync", new SyncRequest<SetMaterialRatioDetailRequest>
@@ -111,5 +111,18 @@ public class MaterialRatioTests : IClassFixture<CbpFactory>
         Assert.Equal((301L, 3m), (detail?.TableItemId, detail.StandardQuantitiy));
         Assert.Equal(new long[] { 5 }, detail.MaterialTypeIdObjs);
         Assert.Equal("事件配比", (await _factory.Services.GetRequiredService<IMaterialRatioClient>().GetAsync(new KeyMaterialRatioRequest { Id = 700 })).Name);
+    }
+}
+
+public static class CapReady
+{
+    /// <summary>Waits until CAP, which starts in the background after the host, has made its tables.</summary>
+    public static async Task WaitForCapAsync(this CbpFactory factory)
+    {
+        _ = factory.Services;
+        await using var connection = new NpgsqlConnection(factory.ConnectionString);
+        await connection.OpenAsync();
+        await using var command = new NpgsqlCommand("SELECT to_regclass('cap.published') IS NOT NULL", connection);
+        for (var i = 0; i < 100 && !(bool)(await command.ExecuteScalarAsync())!; i++) await Task.Delay(50);
     }
 }
