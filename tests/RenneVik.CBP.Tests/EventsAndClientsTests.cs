@@ -17,7 +17,6 @@ public class EventsAndClientsTests : IClassFixture<CbpFactory>
     public async Task Published_set_event_stores_the_workshop()
     {
         var client = _factory.User();
-        await _factory.WaitForCapAsync();
         await _factory.Services.GetRequiredService<ICapPublisher>().PublishAsync("cbp.shop-floor-information.set",
             new SetShopFloorInformationRequest { Id = 500, Name = "事件车间", ImageUrls = ["e.png"], Type = 2 });
         ShopFloorInformationItemResponse stored = null;
