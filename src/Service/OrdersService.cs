@@ -382,7 +382,7 @@ public class OrdersService : IOrdersService
 
     /// <inheritdoc />
     public async Task<IEnumerable<ValueText<long>>> GetConcreteLabelItemsAsync(CancellationToken cancellationToken = default)
-        => await _db.MaterialRatio.GroupBy(r => r.ConcreteLabelId).OrderBy(g => g.Key)
+        => await _db.MaterialRatio.Where(r => r.ConcreteLabelId > 0).GroupBy(r => r.ConcreteLabelId).OrderBy(g => g.Key)
             .Select(g => new ValueText<long> { Value = g.Key, Text = g.Max(r => r.ConcreteLabel) }).ToListAsync(cancellationToken);
 
     /// <inheritdoc />

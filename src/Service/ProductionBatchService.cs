@@ -66,6 +66,8 @@ public class ProductionBatchService : IProductionBatchService
     public async Task<bool> AddAsync(long schedulingId, string batchNum, decimal number, CancellationToken cancellationToken = default)
     {
         _db.ProductionBatch.Add(new ProductionBatch { SchedulingId = schedulingId, BatchNum = batchNum, Number = number });
+        var run = await _db.GetByIdAsync<Scheduling>(schedulingId, cancellationToken);
+        (await _db.GetByIdAsync<Orders>(run.OrderId, cancellationToken)).TableProduced += number;
         return await _db.SaveChangesAsync(cancellationToken) > 0;
     }
 
