@@ -38,14 +38,8 @@ public class ChangeNumberLogsService : IChangeNumberLogsService
     }
 
     /// <inheritdoc />
-    public async Task<bool> SyncAsync(SyncRequest<SetChangeNumberLogsRequest> request, CancellationToken cancellationToken = default)
-    {
-        foreach (var item in request.Items)
-        {
-            await SetAsync(item, cancellationToken);
-        }
-        return true;
-    }
+    public Task<bool> SyncAsync(SyncRequest<SetChangeNumberLogsRequest> request, CancellationToken cancellationToken = default)
+        => request.SetEachAsync(item => SetAsync(item, cancellationToken));
 
     /// <inheritdoc />
     public Task<bool> DeleteAsync(KeyChangeNumberLogsRequest request, CancellationToken cancellationToken = default)

@@ -82,14 +82,8 @@ public class OrdersService : IOrdersService
     }
 
     /// <inheritdoc />
-    public async Task<bool> SyncAsync(SyncRequest<SetOrdersRequest> request, CancellationToken cancellationToken = default)
-    {
-        foreach (var item in request.Items)
-        {
-            await SetAsync(item, cancellationToken);
-        }
-        return true;
-    }
+    public Task<bool> SyncAsync(SyncRequest<SetOrdersRequest> request, CancellationToken cancellationToken = default)
+        => request.SetEachAsync(item => SetAsync(item, cancellationToken));
 
     /// <inheritdoc />
     public Task<bool> DeleteAsync(KeyOrdersRequest request, CancellationToken cancellationToken = default)

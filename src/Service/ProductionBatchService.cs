@@ -91,14 +91,8 @@ public class ProductionBatchService : IProductionBatchService
     }
 
     /// <inheritdoc />
-    public async Task<bool> SyncAsync(SyncRequest<SetProductionBatchRequest> request, CancellationToken cancellationToken = default)
-    {
-        foreach (var item in request.Items)
-        {
-            await SetAsync(item, cancellationToken);
-        }
-        return true;
-    }
+    public Task<bool> SyncAsync(SyncRequest<SetProductionBatchRequest> request, CancellationToken cancellationToken = default)
+        => request.SetEachAsync(item => SetAsync(item, cancellationToken));
 
     /// <inheritdoc />
     public Task<bool> DeleteAsync(KeyProductionBatchRequest request, CancellationToken cancellationToken = default)

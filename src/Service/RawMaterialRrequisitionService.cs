@@ -153,14 +153,8 @@ public class RawMaterialRrequisitionService : IRawMaterialRrequisitionService
         => SetStatusAsync(l => l.Id == request.OuterId, request.IsApproved ? ApplyStatus.Completed : ApplyStatus.Refused, cancellationToken);
 
     /// <inheritdoc />
-    public async Task<bool> SyncAsync(SyncRequest<SetRawMaterialRrequisitionRequest> request, CancellationToken cancellationToken = default)
-    {
-        foreach (var item in request.Items)
-        {
-            await SetAsync(item, cancellationToken);
-        }
-        return true;
-    }
+    public Task<bool> SyncAsync(SyncRequest<SetRawMaterialRrequisitionRequest> request, CancellationToken cancellationToken = default)
+        => request.SetEachAsync(item => SetAsync(item, cancellationToken));
 
     /// <inheritdoc />
     public Task<bool> DeleteAsync(KeyRawMaterialRrequisitionRequest request, CancellationToken cancellationToken = default)

@@ -197,14 +197,8 @@ public class SchedulingService : ISchedulingService
     }
 
     /// <inheritdoc />
-    public async Task<bool> SyncAsync(SyncRequest<SetSchedulingRequest> request, CancellationToken cancellationToken = default)
-    {
-        foreach (var item in request.Items)
-        {
-            await SetAsync(item, cancellationToken);
-        }
-        return true;
-    }
+    public Task<bool> SyncAsync(SyncRequest<SetSchedulingRequest> request, CancellationToken cancellationToken = default)
+        => request.SetEachAsync(item => SetAsync(item, cancellationToken));
 
     /// <inheritdoc />
     public Task<bool> DeleteAsync(KeySchedulingRequest request, CancellationToken cancellationToken = default)

@@ -239,14 +239,8 @@ public class ShipLotsTableService : IShipLotsTableService
     }
 
     /// <inheritdoc />
-    public async Task<bool> SyncAsync(SyncRequest<SetShipLotsTableRequest> request, CancellationToken cancellationToken = default)
-    {
-        foreach (var item in request.Items)
-        {
-            await SetAsync(item, cancellationToken);
-        }
-        return true;
-    }
+    public Task<bool> SyncAsync(SyncRequest<SetShipLotsTableRequest> request, CancellationToken cancellationToken = default)
+        => request.SetEachAsync(item => SetAsync(item, cancellationToken));
 
     /// <inheritdoc />
     public Task<bool> DeleteAsync(KeyShipLotsTableRequest request, CancellationToken cancellationToken = default)
