@@ -142,11 +142,12 @@ public class CbpDbContext : DbContext
         => await Set<TEntity>().FindAsync([id], cancellationToken) ?? throw Furion.FriendlyException.Oops.Oh($"{typeof(TEntity).Name}({id})不存在");
 
     /// <summary>
-    /// 保存请求：Id为0新增；Id存在则修改；Id不存在则以该Id新增
+    /// 保存请求：Id为0新增；Id存在则修改；Id不存在则以该Id新增，并把表的标识序列移到该Id之后
     /// </summary>
     public async Task<TEntity> SaveAsync<TEntity>(IBaseId request, CancellationToken cancellationToken = default) where TEntity : AuditEntity
     {
         var entity = request.Id == 0 ? null : await Set<TEntity>().FindAsync([request.Id], cancellationToken);
+        var insertedWithId = entity == null && request.Id != 0;
         if (entity == null)
         {
             entity = request.Adapt<TEntity>();
@@ -157,6 +158,11 @@ public class CbpDbContext : DbContext
             request.Adapt(entity, request.GetType(), typeof(TEntity));
         }
         await SaveChangesAsync(cancellationToken);
+        if (insertedWithId)
+        {
+            var table = $"\"{Model.FindEntityType(typeof(TEntity)).GetTableName()}\"";
+            await Database.ExecuteSqlAsync($"SELECT setval(pg_get_serial_sequence({table}, 'Id'), GREATEST({request.Id}, nextval(pg_get_serial_sequence({table}, 'Id')) - 1))", cancellationToken);
+        }
         return entity;
     }
 

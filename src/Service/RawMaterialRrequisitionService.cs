@@ -182,7 +182,7 @@ public class RawMaterialRrequisitionService : IRawMaterialRrequisitionService
            select new RawMaterialRrequisitionResponse
            {
                Id = l.Id,
-               SchedulingId = b.SchedulingId,
+               SchedulingId = b == null ? 0 : b.SchedulingId,
                Number = l.RawMaterialNumber,
                CreateBy = l.CreateBy,
                CreateTime = l.CreateTime,

@@ -121,12 +121,13 @@ public class SchedulingService : ISchedulingService
     /// <inheritdoc />
     public async Task<bool> SetSchedulingAsync(List<SetSchedulingPCRequest> requestList, CancellationToken cancellationToken = default)
     {
+        var runs = new List<Scheduling>();
         foreach (var group in requestList.GroupBy(e => e.OrderId))
         {
             var order = await _db.GetByIdAsync<Orders>(group.Key, cancellationToken);
             var scheduled = await _db.Scheduling.Where(s => s.OrderId == order.Id).SumAsync(s => s.Number - s.ConvertingNumber, cancellationToken);
             if (scheduled + group.Sum(e => e.Number) > order.TableNumber) throw Oops.Oh($"订单{order.OrderCode}排产量超出需求数量{order.TableNumber}");
-            _db.Scheduling.AddRange(group.Select(e => new Scheduling
+            runs.AddRange(group.Select(e => new Scheduling
             {
                 OrderId = order.Id,
                 ProjectId = order.ProjectId,
@@ -141,6 +142,9 @@ public class SchedulingService : ISchedulingService
                 _db.SetOrderStatus(order, CbpOrdersStatus.Producing);
             }
         }
+        _db.Scheduling.AddRange(runs);
+        await _db.SaveChangesAsync(cancellationToken);
+        runs.ForEach(r => r.SclNumber = $"SC{r.CreateTime:yyyyMMdd}{r.Id:D6}");
         await _db.SaveChangesAsync(cancellationToken);
         var orders = _services.GetRequiredService<IOrdersService>();
         foreach (var orderId in requestList.Select(e => e.OrderId).Distinct())

@@ -22,12 +22,13 @@ public class TransferLogService : ITransferLogService
     /// <inheritdoc />
     public async Task<bool> SetTransferProductionAsync(List<SetTransferLogRequest> requestList, CancellationToken cancellationToken = default)
     {
+        var runs = new List<Scheduling>();
         foreach (var item in requestList)
         {
             var run = await _db.GetByIdAsync<Scheduling>(item.SchedulingId, cancellationToken);
             if (item.Number > run.Number - run.ConvertingNumber - run.DeliveredNumber) throw Oops.Oh($"转产量超出生产单{run.Id}的剩余生产量");
             run.ConvertingNumber += item.Number;
-            _db.Scheduling.Add(new Scheduling
+            runs.Add(new Scheduling
             {
                 OrderId = run.OrderId,
                 ProjectId = run.ProjectId,
@@ -39,7 +40,11 @@ public class TransferLogService : ITransferLogService
                 TransferId = run.Id
             });
         }
-        return await SetAsync(requestList, cancellationToken);
+        _db.Scheduling.AddRange(runs);
+        var saved = await SetAsync(requestList, cancellationToken);
+        runs.ForEach(r => r.SclNumber = $"SC{r.CreateTime:yyyyMMdd}{r.Id:D6}");
+        await _db.SaveChangesAsync(cancellationToken);
+        return saved;
     }
 
     /// <inheritdoc />

@@ -96,6 +96,12 @@ public class DispatchTests : IClassFixture<CbpFactory>
         var page = await client.PostAsync<PagedList<PageDeliveryReceiptItemResponse>>("/api/ship-lots-table/get-delivery-receipt-page-list", new { orderId = run.OrderId });
         Assert.Equal(new[] { 8m, 14.5m }, page.Items.Select(i => i.DistributeCount));
         Assert.Equal(("B2", "C30", "车间1", 20m), (page.Items[1].BatchNum, page.Items[1].ConcreteLabel, page.Items[1].ShopFloorName, page.Items[1].PcNumber));
+        var sclNumber = page.Items[0].SclNumber;
+        Assert.Matches($@"^SC\d{{8}}{run.SchedulingId:D6}$", sclNumber);
+        Assert.Equal(sclNumber, page.Items[1].SclNumber);
+        await client.DispatchAsync(await _factory.SeedRunAsync(), "B3", 1);
+        var byNumber = await client.PostAsync<PagedList<PageDeliveryReceiptItemResponse>>("/api/ship-lots-table/get-delivery-receipt-page-list", new { sclNumber });
+        Assert.Equal(new[] { "B1", "B2" }, byNumber.Items.Select(i => i.BatchNum));
         var second = await client.PostAsync<PagedList<PageDeliveryReceiptItemResponse>>("/api/ship-lots-table/get-delivery-receipt-page-list", new { orderId = run.OrderId, pageIndex = 2, pageSize = 1 });
         Assert.Equal(14.5m, Assert.Single(second.Items).DistributeCount);
         var later = await client.PostAsync<PagedList<PageDeliveryReceiptItemResponse>>("/api/ship-lots-table/get-delivery-receipt-page-list", new { orderId = run.OrderId, startDate = DateTime.Today.AddDays(1) });
@@ -115,6 +121,8 @@ public class DispatchTests : IClassFixture<CbpFactory>
         var pdf = Encoding.Latin1.GetString(await response.Content.ReadAsByteArrayAsync());
         Assert.StartsWith("%PDF", pdf);
         Assert.Contains(run.OrderCode, pdf);
+        using var document = UglyToad.PdfPig.PdfDocument.Open(await response.Content.ReadAsByteArrayAsync());
+        Assert.Matches($@"SC\d{{8}}{run.SchedulingId:D6}", string.Concat(document.GetPages().Select(p => p.Text)));
 
         Assert.Contains("pdf", await client.PostFailsAsync("/api/ship-lots-table/get-file-path", new { id = run.OrderId, format = "xlsx" }));
     }

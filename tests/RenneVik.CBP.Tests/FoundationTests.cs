@@ -49,6 +49,16 @@ public class FoundationTests : IClassFixture<CbpFactory>
     }
 
     [Fact]
+    public async Task Sync_under_the_next_unissued_id_leaves_later_inserts_working()
+    {
+        var client = _factory.User();
+        Assert.True(await client.PostAsync<bool>("/api/change-number-logs/set", new { orderId = 77, messageStr = "local" }));
+        var last = Assert.Single(await client.PostAsync<List<ChangeNumberLogsItemResponse>>("/api/change-number-logs/get-list", new { }), l => l.OrderId == 77).Id;
+        Assert.True(await client.PostAsync<bool>("/api/change-number-logs/sync", new { items = new[] { new { id = last + 1, orderId = 78, messageStr = "replayed" } } }));
+        Assert.True(await client.PostAsync<bool>("/api/change-number-logs/set", new { orderId = 79, messageStr = "local" }));
+    }
+
+    [Fact]
     public void TableNames_convert_from_and_to_strings_ignoring_case()
     {
         TableNames fromLower = "orders";

@@ -79,6 +79,10 @@ public class RequisitionTests : IClassFixture<CbpFactory>
         var remote = _factory.Services.GetRequiredService<IRawMaterialRrequisitionClient>();
         Assert.True(await remote.SyncOuterAudltAsync(new ApplyAuditRequest { OuterId = line.Id, IsApproved = false }));
         Assert.Equal(ApplyStatus.Refused, (await BatchesAsync(client, run))[0].RawMaterials.Single(l => l.Id == line.Id).ApplicationStatus);
+
+        Assert.True(await client.PostAsync<bool>("/api/production-batch/delete", new { id = batchId }));
+        Assert.Equal(0, Assert.Single(await client.PostAsync<List<RawMaterialRrequisitionResponse>>("/api/raw-material-rrequisition/get-list"), l => l.Id == line.Id).SchedulingId);
+        Assert.Equal(0, (await client.PostAsync<RawMaterialRrequisitionResponse>("/api/raw-material-rrequisition/get", new { id = line.Id })).SchedulingId);
     }
 
     [Fact]

@@ -109,6 +109,7 @@ public class SchedulingTests : IClassFixture<CbpFactory>
         var runs = (await RunsAsync(client, order)).Items.OrderBy(r => r.Id).ToList();
         Assert.Equal((6m, 4m, runs[1].ProductionWorkShop), (runs[0].PcNumber, runs[0].TransferNumber, runs[0].TransferShop));
         Assert.Equal((auto, 4m, source.Id, source.ProductionWorkShop), (runs[1].ProductionWorkShopId, runs[1].PcNumber, runs[1].TransferId, runs[1].TransferInWorkShop));
+        Assert.Matches($@"^SC\d{{8}}{runs[1].Id:D6}$", runs[1].SclNumber);
         var log = Assert.Single(await client.PostAsync<List<TransferLogItemResponse>>("/api/transfer-log/get-list"), l => l.OrderId == order.Id);
         Assert.Equal((auto, manual, 4), (log.TransferIn, log.TransferOut, log.Number));
         Assert.Contains("转产量", await client.PostFailsAsync("/api/transfer-log/set-transfer-production", new[] { new { schedulingId = source.Id, transferIn = auto, number = 7 } }));
