@@ -136,6 +136,15 @@ public class CbpDbContext : DbContext
     }
 
     /// <summary>
+    /// 给已保存的新生产单编生产单号（SC+创建日期+6位Id）并保存
+    /// </summary>
+    public Task<int> SetSclNumbersAsync(List<Scheduling> runs, CancellationToken cancellationToken = default)
+    {
+        runs.ForEach(r => r.SclNumber = $"SC{r.CreateTime:yyyyMMdd}{r.Id:D6}");
+        return SaveChangesAsync(cancellationToken);
+    }
+
+    /// <summary>
     /// 按主键取实体，不存在时为友好异常
     /// </summary>
     public async Task<TEntity> GetByIdAsync<TEntity>(long id, CancellationToken cancellationToken = default) where TEntity : AuditEntity

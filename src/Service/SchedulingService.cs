@@ -144,8 +144,7 @@ public class SchedulingService : ISchedulingService
         }
         _db.Scheduling.AddRange(runs);
         await _db.SaveChangesAsync(cancellationToken);
-        runs.ForEach(r => r.SclNumber = $"SC{r.CreateTime:yyyyMMdd}{r.Id:D6}");
-        await _db.SaveChangesAsync(cancellationToken);
+        await _db.SetSclNumbersAsync(runs, cancellationToken);
         var orders = _services.GetRequiredService<IOrdersService>();
         foreach (var orderId in requestList.Select(e => e.OrderId).Distinct())
         {

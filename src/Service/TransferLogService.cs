@@ -42,8 +42,7 @@ public class TransferLogService : ITransferLogService
         }
         _db.Scheduling.AddRange(runs);
         var saved = await SetAsync(requestList, cancellationToken);
-        runs.ForEach(r => r.SclNumber = $"SC{r.CreateTime:yyyyMMdd}{r.Id:D6}");
-        await _db.SaveChangesAsync(cancellationToken);
+        await _db.SetSclNumbersAsync(runs, cancellationToken);
         return saved;
     }
 
