@@ -46,7 +46,7 @@ namespace RenneVik.CBP.Request
         /// </summary>
         [Display(Name = "数量"), DisplayName("数量")]
         [Required(ErrorMessage = "{0}不能为空")]
-        [Range(1, double.MaxValue, ErrorMessage = "{0}必须大于0")]
+        [Range(0d, double.MaxValue, MinimumIsExclusive = true, ErrorMessage = "{0}必须大于0")]
         public virtual decimal TableNumber { get; set; }
 
         /// <summary>

@@ -16,9 +16,8 @@ namespace RenneVik.CBP.Response
         /// <summary>
         /// Identifier of the mix ratio record. Its display name is an empty string, so any UI or
         /// export that labels columns from these attributes shows this column without a heading.
-        /// StandardQuantitiy is an int in this list element but a decimal in the single-object
-        /// response, so a fractional standard quantity loses its fraction when copied into a list
-        /// item. IsDisabled is labelled as whether the record is valid; read its value by the
+        /// StandardQuantitiy is a decimal here as in the single-object response, so a fractional
+        /// standard quantity keeps its fraction in a list item. IsDisabled is labelled as whether the record is valid; read its value by the
         /// property name, not by the label.
         /// </summary>
         [Display(Name = "")]
@@ -51,7 +50,7 @@ namespace RenneVik.CBP.Response
         /// </summary>
         [Display(Name = "计算标准量")]
         [DisplayName("计算标准量")]
-        public virtual int StandardQuantitiy { get; set; }
+        public virtual decimal StandardQuantitiy { get; set; }
 
         /// <summary>
         /// 备注

@@ -15,9 +15,9 @@ namespace RenneVik.CBP.Response
     {
         /// <summary>
         /// Identifier of the mix ratio record, with an empty display name like the list element, so
-        /// generated column headings for it are blank. Here StandardQuantitiy is a decimal, while
-        /// the list element holds it as an int; values moved from this object into the list type
-        /// must fit an int and keep no fraction. IsDisabled carries the label for validity, so true
+        /// generated column headings for it are blank. StandardQuantitiy is a decimal here and in
+        /// the list element, so values moved from this object into the list type keep their fraction.
+        /// IsDisabled carries the label for validity, so true
         /// should be read against the property name rather than the label text when mapping between
         /// the two types.
         /// </summary>

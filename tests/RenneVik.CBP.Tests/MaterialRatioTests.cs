@@ -48,13 +48,14 @@ public class MaterialRatioTests : IClassFixture<CbpFactory>
 
         // 再次制备：明细被替换而不是追加
         Assert.True(await client.PostAsync<bool>("/api/material-ratio/add-material-ratio",
-            new { id = ratio.Id, header.name, standardQuantitiy = 2m, header.concreteLabelId, header.concreteLabel, setMaterialRatioDetailRequestList = new[] { Detail(203, 1m) } }));
+            new { id = ratio.Id, header.name, standardQuantitiy = 2.5m, header.concreteLabelId, header.concreteLabel, setMaterialRatioDetailRequestList = new[] { Detail(203, 1m) } }));
         var details = await client.PostAsync<List<MaterialRatioDetailItemResponse>>($"/api/material-ratio-detail/get-list-by-host-id?hostId={ratio.Id}");
-        Assert.Equal((203L, "203", 2m), (Assert.Single(details).TableItemId, details[0].TableItemCode, details[0].StandardQuantitiy));
-        Assert.Equal(2, (await client.PostAsync<MaterialRatioResponse>("/api/material-ratio/get", new { id = ratio.Id })).StandardQuantitiy);
+        Assert.Equal((203L, "203", 2.5m), (Assert.Single(details).TableItemId, details[0].TableItemCode, details[0].StandardQuantitiy));
+        Assert.Equal(2.5m, (await client.PostAsync<MaterialRatioResponse>("/api/material-ratio/get", new { id = ratio.Id })).StandardQuantitiy);
 
         Assert.True(await client.PostAsync<bool>("/api/material-ratio/set-status", new { id = ratio.Id, isDisabled = true }));
-        Assert.True(Assert.Single(await client.PostAsync<List<MaterialRatioItemResponse>>("/api/material-ratio/get-list", new { id = ratio.Id })).IsDisabled);
+        var listed = Assert.Single(await client.PostAsync<List<MaterialRatioItemResponse>>("/api/material-ratio/get-list", new { id = ratio.Id }));
+        Assert.Equal((true, 2.5m), (listed.IsDisabled, listed.StandardQuantitiy));
 
         // 删除主表连同明细
         Assert.True(await client.PostAsync<bool>("/api/material-ratio/delete", new { id = ratio.Id }));

@@ -160,7 +160,9 @@ public class OrdersTests : IClassFixture<OrdersFactory>
         var replenishes = _factory.Services.GetRequiredService<IExcessReplenishClient>();
         Assert.True(await UntilAsync(async () => (await orders.GetListAsync(new ListOrdersRequest())).Any(o => o.Id == 700)
             && (await replenishes.PageAsync(new PageExcessReplenishRequest())).Items.Any(r => r.Id == 800)));
-        Assert.Equal("事件混凝土", (await orders.GetAsync(new KeyOrdersRequest { Id = 700 })).TableItemName);
+        Assert.True(await orders.SetAsync(new SetOrdersRequest { Id = 700, TableItemName = "事件混凝土", TableNumber = 0.5m }));
+        var got = await orders.GetAsync(new KeyOrdersRequest { Id = 700 });
+        Assert.Equal(("事件混凝土", 0.5m), (got.TableItemName, got.TableNumber));
         Assert.Equal(700, (await replenishes.GetAsync(new KeyExcessReplenishRequest { Id = 800 })).ParentId);
         Assert.True(await orders.DeleteAsync(new KeyOrdersRequest { Id = 700 }));
     }
