@@ -200,10 +200,9 @@ public class PageOrdersItemResponse : IResponse
         // text; 0 and any other number, including values outside the documented 0/1 range, fall
         // through to the "not initiated" text. L.Get takes a key and a fallback Chinese string, so
         // the shown text is the localized entry for that key when one exists and the fallback
-        // otherwise. The result is cast to string, so the label is the resolved text rather than a
-        // localization wrapper. Changing the meaning of VerifyStatus values changes this label
-        // with no other edit.
-        get { return (string)(VerifyStatus == 1 ? L.Get("Initiated_Review", "已发起审核") : L.Get("Not_Initiated_Review", "未发起审核")); }
+        // otherwise. Changing the meaning of VerifyStatus values changes this label with no other
+        // edit.
+        get { return VerifyStatus == 1 ? L.Get("Initiated_Review", "已发起审核") : L.Get("Not_Initiated_Review", "未发起审核"); }
     }
 
 
